@@ -20,9 +20,7 @@ namespace Browse
             {
                 Host = "[" + Host + "]";
             }
-            // The bracketed host built above is never returned; callers receive the web service
-            // address instead, and the session cookie is set for that.
-            return LienSGBDM.SGBDM.Replicateur.WebAPI.WebServiceURI ;
+            return Host;
         }
 
         public static string UriConnect(ComAPIBrowser ComAPIBrowser, out string Post)
