@@ -32,7 +32,8 @@ namespace LibSGBD
         {
             using (WebClient Client = new WebClient())
             {
-                return JsonConvert.DeserializeObject<T>(await Client.DownloadStringTaskAsync(WebServiceURI + "/" + Requete).ConfigureAwait(false));
+                // WebClient's own async call completes on the form thread, which InfoBrowse blocks.
+                return JsonConvert.DeserializeObject<T>(await Task.Run(() => Client.DownloadString(WebServiceURI + "/" + Requete)).ConfigureAwait(false));
             }
         }
     }
