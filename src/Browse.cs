@@ -20,11 +20,11 @@ namespace Browse
             return false;
         }
 
-        public void Charger(string[] Rows)
+        public void Charger(string[] Valeurs)
         {
             Lignes.Sorted = DoitOnTrier();
             Lignes.Items.Clear();
-            Lignes.Items.AddRange(Rows);
+            Lignes.Items.AddRange(Valeurs);
         }
     }
 }
