@@ -32,8 +32,7 @@ namespace Browse
             // out of the address.
             Post = string.Format("comapi={0}", HttpUtility.UrlEncode(ComAPIBrowser.ToJSON()));
             Uri U = new Uri(LienSGBDM.SGBDM.Replicateur.WebAPI.WebServiceURI + "/fichephoto", UriKind.Absolute);
-            string Result = U.AbsoluteUri;
-            return Result;
+            return U.AbsoluteUri;
         }
 
         public static string UriBrowse(ComAPIBrowser ComAPIBrowser)
@@ -42,8 +41,7 @@ namespace Browse
             // Same card page as UriConnect, but the request goes in the query string for a plain
             // GET.
             Uri U = new Uri(LienSGBDM.SGBDM.Replicateur.WebAPI.WebServiceURI + String.Format("/fichephoto?comapi={0}", HttpUtility.UrlEncode(ComAPIBrowser.ToJSON())), UriKind.Absolute);
-            string Result = U.AbsoluteUri;
-            return Result;
+            return U.AbsoluteUri;
         }
 
         public static string UriHome(ComAPI ComAPI, out string Post)
@@ -51,8 +49,7 @@ namespace Browse
             VegaGecko64.WebBrowser.Cookie(Host(),LienSGBDM.SGBDM.Replicateur.WebAPI.SessionID);
             Post = string.Format("comapi={0}", HttpUtility.UrlEncode(ComAPI.ToJSON()));
             Uri U = new Uri(LienSGBDM.SGBDM.Replicateur.WebAPI.WebServiceURI + "/home", UriKind.Absolute);
-            string Result = U.AbsoluteUri;
-            return Result;
+            return U.AbsoluteUri;
         }
 
         public static string UriPolaris(ComAPI ComAPI, out string Post)
@@ -61,8 +58,7 @@ namespace Browse
             // This service also receives the session id in the posted body, next to the cookie.
             Post = "sessionId="+ LienSGBDM.SGBDM.Replicateur.WebAPI.SessionID + string.Format("&comapi={0}", HttpUtility.UrlEncode(ComAPI.ToJSON()));
             Uri U = new Uri(LienSGBDM.SGBDM.Replicateur.WebAPI.WebServiceURI + "/polaris", UriKind.Absolute);
-            string Result = U.AbsoluteUri;
-            return Result;
+            return U.AbsoluteUri;
         }
 
         public static string[] InfoBrowse(ContexteMetier ContexteMetier, ComAPIBrowser ComAPIBrowser)
