@@ -67,7 +67,7 @@ namespace Browse
             {
                 // Blocks the calling thread until the async call completes, so the caller gets the
                 // array directly.
-                return ContexteMetier.WebAPI.v2.GetWebApiAsync<string[]>(ContexteMetier.ProgressTraitment, String.Format("ConnecteurWebFrom.InfoBrowse?guid={0}", System.Web.HttpUtility.UrlEncode(ComAPIBrowser.Guid))).GetAwaiter().GetResult();
+                return ContexteMetier.WebAPI.v2.GetWebApiAsync<string[]>(ContexteMetier.ProgressTraitment, String.Format("ConnecteurWebFrom.InfoBrowse?guid={0}", HttpUtility.UrlEncode(ComAPIBrowser.Guid))).GetAwaiter().GetResult();
             }
             catch (System.Net.WebException ex)
             {
